@@ -179,7 +179,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static int loadedLevel { get; private set; }
+        public static int loadedLevel { get; internal set; }
 
         /// <summary>
         /// The scene is changed at the end of the frame.
@@ -187,11 +187,6 @@ namespace UnityEngine
         public static void LoadLevel(int index)
         {
             Engine.pending = index;
-        }
-
-        internal static void Loaded(int index)
-        {
-            loadedLevel = index;
         }
 
         public static void Quit()
@@ -242,7 +237,7 @@ namespace UnityEngine
             objects.Clear();
             invokes.Clear();
             routines.Clear();
-            Application.Loaded(index);
+            Application.loadedLevel = index;
             BuildScene(index);
             foreach (GameObject root in Objects.Where(o => o.transform.parent == null && o.activeSelf))
             {
@@ -360,10 +355,6 @@ namespace UnityEngine
 
         static void Step(Call call)
         {
-            if (!routines.Contains(call))
-            {
-                return;
-            }
             if (!call.routine.MoveNext())
             {
                 routines.Remove(call);
