@@ -156,7 +156,7 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            Engine.StartCoroutine(this, (IEnumerator)Engine.Send(this, methodName));
+            Engine.StartCoroutine((IEnumerator)Engine.Send(this, methodName));
         }
     }
 
@@ -346,9 +346,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void StartCoroutine(MonoBehaviour behaviour, IEnumerator routine)
+        internal static void StartCoroutine(IEnumerator routine)
         {
-            var call = new Call { behaviour = behaviour, routine = routine };
+            var call = new Call { routine = routine };
             routines.Add(call);
             Step(call);
         }
