@@ -298,6 +298,9 @@ public class gamePlay : MonoBehaviour
 
     public void resume()
     {
+        // A resume within the second after Pausefunc drops its pending pAds, which would freeze
+        // time again.
+        CancelInvoke("pAds");
         Time.timeScale = 1;
         // The saved preference is reapplied instead of simply unpausing, so a muted game stays
         // muted after resuming.

@@ -230,6 +230,7 @@ public class mainmenu : MonoBehaviour
                 BusSelectionPanel.SetActive(false);
                 mainPanel.SetActive(true);
                 quitPanel.SetActive(false);              
+                API_Manager.instance.showMenuApi(true);
             }
             else if (settingPanel.activeSelf)
             {

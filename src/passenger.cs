@@ -33,9 +33,11 @@ public class passenger : MonoBehaviour
 			print ("ponch gya");
 			PlayerBus.inst.busstopbool = false;
 
-			countbool = true;
-			
-			Invoke ("hideit", 1f);
+			// countbool is still set until hideit runs, so one hide is queued per arrival.
+			if (!countbool) {
+				countbool = true;
+				Invoke ("hideit", 1f);
+			}
 		} else if (Vector3.Distance (transform.position, pti_target.position) > 1f && PlayerBus.inst.busstopbool == true && pti_bool == true) {
 			GetComponent<Animator> ().SetBool ("walkbool", true);
 			transform.position = Vector3.MoveTowards (transform.position, pti_target.position, step);

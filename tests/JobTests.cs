@@ -309,6 +309,7 @@ public class JobTests
         Assert.Equal(3, gamePlay.inst.count);
         Assert.False(LevelPart(0).transform.GetChild(2).gameObject.activeSelf);
         Assert.True(gamePlay.inst.CompP.activeSelf);
+        Assert.Equal(1, Logged("API_Manager.showCompleteApi True"));
     }
 
     [Fact]
@@ -377,6 +378,8 @@ public class JobTests
         Assert.Equal(1, Time.timeScale);
         Assert.True(AudioListener.pause);
         Assert.True(gamePlay.inst.controls.activeSelf && gamePlay.inst.timeObj.activeSelf && !gamePlay.inst.PauseP.activeSelf);
+        Run("Pausefunc", "wait 0.5", "resume", "wait 1");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

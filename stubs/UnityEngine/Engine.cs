@@ -154,6 +154,11 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Call { due = Time.time + time, behaviour = this, method = methodName });
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.invokes.RemoveAll(c => c.behaviour == this && c.method == methodName);
+        }
+
         public void StartCoroutine(string methodName)
         {
             Engine.StartCoroutine((IEnumerator)Engine.Send(this, methodName));
