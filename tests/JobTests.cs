@@ -64,7 +64,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M1_StartShowsTheMainPanelTheChosenBusCoinsSoundAndUnlocks()
+    public void StartShowsTheMainPanelTheChosenBusCoinsSoundAndUnlocks()
     {
         PlayerPrefs.SetInt("coins", 300);
         PlayerPrefs.SetInt("Bus2", 1);
@@ -86,7 +86,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M2_BackGoesFromEachPanelToTheOneBefore()
+    public void BackGoesFromEachPanelToTheOneBefore()
     {
         mainmenu m = mainmenu.instance;
         Run("Buttons setting");
@@ -108,7 +108,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M3_ArrowsWrapOverTheThreeBusesAndShowPlayOrBuy()
+    public void ArrowsWrapOverTheThreeBusesAndShowPlayOrBuy()
     {
         mainmenu m = mainmenu.instance;
         Run("Buttons play", "leftRight left");
@@ -121,7 +121,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M4_BuyingSpendsThePriceAndOwnsTheBus()
+    public void BuyingSpendsThePriceAndOwnsTheBus()
     {
         PlayerPrefs.SetInt("coins", 600);
         mainmenu m = mainmenu.instance;
@@ -134,7 +134,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M4_TooFewCoinsOpensThePanelAndBuysNothing()
+    public void TooFewCoinsOpensThePanelAndBuysNothing()
     {
         PlayerPrefs.SetInt("coins", 400);
         mainmenu m = mainmenu.instance;
@@ -147,7 +147,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M5_SoundFlipsSavesAndPausesTheListener()
+    public void SoundFlipsSavesAndPausesTheListener()
     {
         Image button = mainmenu.instance.soundBtn.GetComponent<Image>();
         Run("Buttons setting", "Buttons sound");
@@ -161,7 +161,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M6_RateUsAndTheGifOpenStorePagesAndMoreOnlyLogs()
+    public void RateUsAndTheGifOpenStorePagesAndMoreOnlyLogs()
     {
         Run("Buttons rateUs", "GifCycle", "Buttons more");
         Assert.Equal(1, Logged("OpenURL https://play.google.com/store/apps/details?id=com.example.busdriver"));
@@ -171,7 +171,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M7_CarselectionCommitsTheBrowsedBus()
+    public void CarselectionCommitsTheBrowsedBus()
     {
         Run("Buttons play", "leftRight right");
         Assert.Equal(0, mainmenu.currentBus);
@@ -181,7 +181,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M8_ModeOpensItsLevelList()
+    public void ModeOpensItsLevelList()
     {
         Run("modeSelectionCity");
         Assert.Equal(1, mainmenu.modeint);
@@ -192,7 +192,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M9_SteeringWheelReachesTheBusInTheLevel()
+    public void SteeringWheelReachesTheBusInTheLevel()
     {
         Run("Buttons setting", "SwtichCont 2");
         Assert.True(mainmenu.instance.mainPanel.activeSelf && !mainmenu.instance.settingPanel.activeSelf);
@@ -203,7 +203,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M10_LevelSelectionSetsTheTimeShowsAnAdAndLoadsTheOffroadScene()
+    public void LevelSelectionSetsTheTimeShowsAnAdAndLoadsTheOffroadScene()
     {
         Run("modeSelectionOffroad", "levelselection 5");
         Assert.Equal(2, Application.loadedLevel);
@@ -233,7 +233,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G1_AwakeSetsTheSkyPlacesTheBusAndAppliesTheChoices()
+    public void AwakeSetsTheSkyPlacesTheBusAndAppliesTheChoices()
     {
         PlayerPrefs.SetInt("sound", 1);
         Run("Buttons setting", "SwtichCont 3", "Buttons play", "leftRight right", "Carselection", "modeSelectionOffroad", "levelselection 3");
@@ -249,7 +249,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G1_DaySkyHasNoRain()
+    public void DaySkyHasNoRain()
     {
         Run("modeSelectionCity", "levelselectionCity 4");
         Assert.Equal("day", RenderSettings.skybox.name);
@@ -259,7 +259,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G2_ClockCountsDownAndFailsOnceAtZero()
+    public void ClockCountsDownAndFailsOnceAtZero()
     {
         Run("modeSelectionCity", "levelselectionCity 1", "wait 1");
         Assert.Equal("00:38", Clock());
@@ -270,7 +270,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G2_ClockStopsWhileTheControlsAreHidden()
+    public void ClockStopsWhileTheControlsAreHidden()
     {
         Run("modeSelectionCity", "levelselectionCity 1", "trigger busstop", "wait 0.1");
         string shown = Clock();
@@ -279,14 +279,14 @@ public class JobTests
     }
 
     [Fact]
-    public void G3_HornOfTheChosenBus()
+    public void HornOfTheChosenBus()
     {
         Run("Buttons play", "leftRight left", "Carselection", "modeSelectionOffroad", "levelselection 1", "hornsoundfunc");
         Assert.Equal(1, Logged("PlayOneShot horn3"));
     }
 
     [Fact]
-    public void G4_CamerasCycleSideTopNone()
+    public void CamerasCycleSideTopNone()
     {
         Run("modeSelectionOffroad", "levelselection 1", "SwtichCam");
         Assert.True(PlayerBus.inst.sideCam.activeSelf && !PlayerBus.inst.upCam.activeSelf);
@@ -297,7 +297,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G5_PassengersBoardAtTheStopAndCompleteALevelBelowFive()
+    public void PassengersBoardAtTheStopAndCompleteALevelBelowFive()
     {
         Run("modeSelectionOffroad", "levelselection 1", "trigger busstop");
         Assert.False(gamePlay.inst.controls.activeSelf);
@@ -313,7 +313,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G6_PassengersGetOffAtTheDropStopAndCompleteALevelBelowFive()
+    public void PassengersGetOffAtTheDropStopAndCompleteALevelBelowFive()
     {
         Run("modeSelectionOffroad", "levelselection 2", "trigger dropstop", "wait 5");
         Assert.True(gamePlay.inst.count >= 1);
@@ -340,7 +340,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G7_CompleteSavesProgressAndAwardsCoinsOnce()
+    public void CompleteSavesProgressAndAwardsCoinsOnce()
     {
         Run("modeSelectionOffroad", "levelselection 2", "CompeleteFunc", "CompeleteFunc", "wait 1.5");
         Assert.True(gamePlay.inst.CompP.activeSelf);
@@ -362,7 +362,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G8_PauseFreezesTimeAndResumeRestoresIt()
+    public void PauseFreezesTimeAndResumeRestoresIt()
     {
         PlayerPrefs.SetInt("sound", 1);
         Run("modeSelectionOffroad", "levelselection 1", "Pausefunc");
@@ -383,7 +383,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G9_RestartNextAndHomeLeaveTheLevel()
+    public void RestartNextAndHomeLeaveTheLevel()
     {
         Run("modeSelectionCity", "levelselectionCity 2", "Pausefunc", "wait 1.1");
         gamePlay before = gamePlay.inst;
@@ -401,7 +401,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G10_TrafficDrivesRoundItsWaypoints()
+    public void TrafficDrivesRoundItsWaypoints()
     {
         Run("modeSelectionOffroad", "levelselection 1");
         trafficCar car = Find("trafficCar").GetComponent<trafficCar>();
@@ -430,7 +430,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G11_TestMovesFromStartToEndAndStops()
+    public void TestMovesFromStartToEndAndStops()
     {
         Run("modeSelectionOffroad", "levelselection 1", "wait 2");
         GameObject mover = Find("mover");
@@ -440,7 +440,7 @@ public class JobTests
     }
 
     [Fact]
-    public void G12_DebugButtonsSetTheLevelAndLoadSceneOne()
+    public void DebugButtonsSetTheLevelAndLoadSceneOne()
     {
         Run("l7");
         Assert.Equal(7, mainmenu.currentlevel);
