@@ -517,15 +517,15 @@ public class mainmenu : MonoBehaviour
         print(currentBus);
     }
 
-    public void leftRight(string indx)
+    public void leftRight(string direction)
     {
 
-        if (indx == "right")
+        if (direction == "right")
         {
             audio.PlayOneShot(Buttonaudiclip, 1.0f);
             index++;
         }
-        else if (indx == "left")
+        else if (direction == "left")
         {
             audio.PlayOneShot(Buttonaudiclip, 1.0f);
             index--;
