@@ -40,14 +40,14 @@ public class trafficCar : MonoBehaviour
 	void checkStats(){
 		// While the bus is near, MoveOn is skipped, so the car neither moves nor turns.
 		if (Vector3.Distance (transform.position, bus.position) < 10) {
-			foreach (GameObject anima in wheels) {
-				anima.GetComponent<Animator> ().enabled = false;
+			foreach (GameObject wheel in wheels) {
+				wheel.GetComponent<Animator> ().enabled = false;
 			}
 			ishitting = true;
 			print ("bus arrive....");
 		} else {
-			foreach (GameObject anima in wheels) {
-				anima.GetComponent<Animator> ().enabled = true;
+			foreach (GameObject wheel in wheels) {
+				wheel.GetComponent<Animator> ().enabled = true;
 			}
 			ishitting = false;
 			MoveOn ();
